@@ -6,6 +6,7 @@ using ZedGraph;
 using System.Collections;
 using System.ComponentModel;
 using System.Threading;
+using Label = System.Windows.Forms.Label;
 
 
 namespace PrecTempNS
