@@ -1161,8 +1161,9 @@ namespace PrecTempNS
             {
                 try
                 {
-                    // Asynchronous write. The result is not awaited and errors are ignored.
-                    IAsyncResult DataOut = USBModule.BaseStream.BeginWrite(B,0,B.Length,null,null);
+                    // Synchronous write, so each command reaches the unit at once and in order.
+                    // Errors are ignored.
+                    USBModule.Write(B,0,B.Length);
                 }
                 catch {}
             }
