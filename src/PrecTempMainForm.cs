@@ -1223,7 +1223,7 @@ namespace PrecTempNS
             // Rescales plotted points to the new unit. Example: 150 mmHg becomes 20 kPa.
             for (int i=0; i<Z.GraphPane.CurveList[0].NPts; i++) Z.GraphPane.CurveList[0][i].Y = Z.GraphPane.CurveList[0][i].Y * UnitK / OldUnitK;
             PressureMaxLogged = PressureMaxLogged * UnitK / OldUnitK;
-            PressureMax = PressureMaxLogged * UnitK / OldUnitK; // Needed in cases when the Peak value is the one logged, i.e. PressureMax is not zero. Peak jump over 0.05 will require manual change of units to correct
+            PressureMax = PressureMax * UnitK / OldUnitK; // Needed in cases when the Peak value is the one logged, i.e. PressureMax is not zero.
             PressureMaxDisplayRequired = true;
             TL[2].Max = TL[2].Max * UnitK / OldUnitK;
         }
