@@ -29,9 +29,11 @@ def read_counts(name):
         return [int(line) for line in f if line.strip()] or [0]
 
 
-def send(text):
+def send(data):
+    global out
+    out += data
     try:
-        os.write(master, text.encode('latin-1'))
+        out = out[os.write(master, out):]
     except BlockingIOError:
         pass
 
@@ -40,7 +42,7 @@ settings = {}
 log = open(os.path.splitext(settings_path)[0] + '.log', 'a')
 samples = {}
 channel, index, running, period, start, sent = 1, 0, False, 0.04, 0, 0
-received = b''
+received = out = b''
 while True:
     ready = select.select([master], [], [], 0.002)[0]
     if ready:
@@ -53,12 +55,14 @@ while True:
                        2: read_counts(settings.get('samples2', settings['samples']))}
             channel, index, running = 1, 0, False
             termios.tcflush(slave, termios.TCIFLUSH)
+            log.close()
             log = open(log.name, 'w')
-            send(settings['model'] + settings['serial'] + '\0')
+            out = b''
+            send((settings['model'] + settings['serial'] + '\0').encode())
         elif command == 105:
-            send('DoubleChanV\0' if 'channel1' in settings else settings['calibration'])
+            send(b'DoubleChanV\0' if 'channel1' in settings else settings['calibration'].encode())
         elif command in (110, 111):
-            send(settings['channel1' if command == 110 else 'channel2'])
+            send(settings['channel1' if command == 110 else 'channel2'].encode())
         elif command in (108, 109):
             channel = command - 107
         elif command == 101:
@@ -73,16 +77,12 @@ while True:
         log.write(''.join('%d\n' % b for b in received[:length]))
         log.flush()
         received = received[length:]
+    data = b''
     if running:
         due = int((time.monotonic() - start) / period) - sent
-        data = b''
         for _ in range(due):
             counts = samples[channel]
             data += counts[min(index, len(counts) - 1)].to_bytes(3, 'big')
             index += 1
         sent += due
-        if data:
-            try:
-                os.write(master, data)
-            except BlockingIOError:
-                pass
+    send(data)
