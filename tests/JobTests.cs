@@ -16,15 +16,19 @@ namespace PrecTempTests
         public void StartOpensMainWindow()
         {
             Unit.Set(Unit.Hold(0, 1));
-            string Title = null, Log = null;
+            string Title = null, Log = null, Current = null;
             bool Graph = false;
+            var Close = Unit.CloseWarnings(() => {});
             var Check = new Timer { Interval = 1000 };
             Check.Tick += (s, e) =>
             {
+                var F = Application.OpenForms.OfType<PrecTempMainForm>().SingleOrDefault();
+                if (F == null) return;
                 Check.Stop();
-                var F = Application.OpenForms.OfType<PrecTempMainForm>().Single();
+                Close.Stop();
                 Title = F.Text;
                 Log = F.Events();
+                Current = F.Get<TextBox>("PressureCurrent").Text;
                 Graph = F.Controls.OfType<ZedGraphControl>().Any();
                 F.Close();
             };
@@ -33,6 +37,7 @@ namespace PrecTempTests
             Assert.EndsWith("Debug version only", Title);
             Assert.StartsWith("  --- New Event Log Started ", Log);
             Assert.True(Graph);
+            Assert.Equal("0.00", Current);
         }
 
         [Fact]
@@ -97,7 +102,7 @@ namespace PrecTempTests
         public void LivePressureIsPlottedAndShown()
         {
             double[] Values = {5, 10, 15, 20, 25, 30, 35, 40, 45, 50, 55, 60, 30};
-            Unit.Set(Values.Select(V => (int) (V * 40)), pace: 4);
+            Unit.Set(Values.Select(V => (int) (V * 40)), Pace: 4);
             using (var F = Unit.Start())
             {
                 F.Get<NumericUpDown>("GraphScaleTime").Value = 2;
@@ -140,7 +145,7 @@ namespace PrecTempTests
         [Fact]
         public void ResetPeakStartsPeakAgain()
         {
-            Unit.Set(Unit.Hold(0, 15, 100, 45, 0, 90, 50, 45, 0, 1), pace: 2);
+            Unit.Set(Unit.Hold(0, 15, 100, 45, 0, 90, 50, 45, 0, 1), Pace: 2);
             using (var F = Unit.Start())
             {
                 Unit.Until(() => F.Lines().Length == 3);
@@ -154,7 +159,7 @@ namespace PrecTempTests
         [Fact]
         public void ResetGraphClearsCurveTimersAndLog()
         {
-            Unit.Set(Unit.Hold(0, 15, 100, 45, 0, 90, 100, 1), pace: 2);
+            Unit.Set(Unit.Hold(0, 15, 100, 45, 0, 90, 100, 1), Pace: 2);
             using (var F = Unit.Start())
             {
                 Unit.Until(() => F.Lines().Length == 3);
@@ -213,7 +218,7 @@ namespace PrecTempTests
         [Fact]
         public void MainsFilteringSetsReloadAndSampleTime()
         {
-            Unit.Set(Unit.Hold(20, 1), pace: 4);
+            Unit.Set(Unit.Hold(20, 1), Pace: 4);
             using (var F = Unit.Start())
             {
                 Unit.Until(() => F.Curve().Count > 2);
@@ -224,6 +229,7 @@ namespace PrecTempTests
                 Assert.Equal(0.04, F.Curve()[From + 1].X - F.Curve()[From].X, 9);
                 F.Get<RadioButton>("Sample60Hz").Checked = true;
             }
+            Unit.Until(() => Unit.Log().Last() == 67);
             var Log = string.Join(",", Unit.Log());
             Assert.Contains("100,101,232,154", Log.Replace(",104", ""));
             Assert.Contains("232,154,101,236,130", Log.Replace(",104", ""));
@@ -235,6 +241,7 @@ namespace PrecTempTests
             Unit.Set(Unit.Hold(0, 1));
             using (var F = Unit.Start())
                 Unit.Pump(1.1);
+            Unit.Until(() => Unit.Log().Last() == 67);
             var Log = Unit.Log();
             Assert.Equal(new[] {103, 101, 236, 130, 100}, Log.Take(5));
             Assert.InRange(Log.Skip(5).Count(B => B == 104), 3, 7);

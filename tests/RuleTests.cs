@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
+using PrecTempNS;
 using Xunit;
 using ZedGraph;
 
@@ -139,21 +140,14 @@ namespace PrecTempTests
         [Fact]
         public void NoUnitShowsWarningAndFormRuns()
         {
-            Unit.Set(Unit.Hold(50, 1), model: "XXXX");
-            string Box = null;
-            var Close = new Timer { Interval = 300 };
-            Close.Tick += (s, e) =>
+            Unit.Set(Unit.Hold(50, 1), Model: "XXXX");
+            int Boxes = 0;
+            var Close = Unit.CloseWarnings(() => Boxes++);
+            using (var F = new PrecTempMainForm())
             {
-                var W = Application.OpenForms.Cast<Form>().FirstOrDefault(B => B.Text == "Warning");
-                if (W == null) return;
-                Box = W.Text;
-                Close.Stop();
-                W.Close();
-            };
-            Close.Start();
-            using (var F = Unit.Start())
-            {
-                Assert.Equal("Warning", Box);
+                Close.Dispose();
+                F.Show();
+                Assert.Equal(1, Boxes);
                 Unit.Pump(0.5);
                 Assert.Equal("0.00", F.Get<TextBox>("PressureCurrent").Text);
                 Assert.Equal("", F.Get<TextBox>("EventLog").Text);

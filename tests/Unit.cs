@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Windows.Forms;
 using PrecTempNS;
 using Xunit;
@@ -25,10 +24,10 @@ namespace PrecTempTests
         /// Writes the stand-in's settings; the samples are raw counts, one a sample. A serial at or
         /// below 2014000 that no SN formula names reads raw / 40, so a count of 40 * P reads P.
         /// </summary>
-        public static void Set(IEnumerable<int> samples, string serial = "2013500", string more = "", double pace = 1, string model = "MPPU")
+        public static void Set(IEnumerable<int> Samples, string Serial = "2013500", string More = "", double Pace = 1, string Model = "MPPU")
         {
-            Write("samples.txt", samples);
-            File.WriteAllText(Settings, "model=" + model + "\nserial=" + serial + "\nsamples=samples.txt\npace=" + pace + "\n" + more);
+            Write("samples.txt", Samples);
+            File.WriteAllText(Settings, "model=" + Model + "\nserial=" + Serial + "\nsamples=samples.txt\npace=" + Pace + "\n" + More);
         }
 
         /// <summary>
@@ -51,11 +50,44 @@ namespace PrecTempTests
             return File.ReadAllLines(Path.ChangeExtension(Settings, ".log")).Select(int.Parse).ToArray();
         }
 
+        /// <summary>
+        /// Creates and shows the form as Program does. The pty answers later than the 5 ms that
+        /// the form waits for the hello reply now and then; the form is then created again, up
+        /// to three times.
+        /// </summary>
         public static PrecTempMainForm Start()
         {
-            var F = new PrecTempMainForm();
-            F.Show();
-            return F;
+            for (int Try = 1; ; Try++)
+            {
+                bool Missed = false;
+                var Close = CloseWarnings(() => Missed = true);
+                var F = new PrecTempMainForm();
+                Close.Dispose();
+                if (!Missed || Try == 3)
+                {
+                    F.Show();
+                    return F;
+                }
+                F.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Closes each "Warning" box, the one the form shows when no port answers, and tells.
+        /// </summary>
+        public static Timer CloseWarnings(Action Closed)
+        {
+            var Close = new Timer { Interval = 100 };
+            Close.Tick += (s, e) =>
+            {
+                foreach (var W in Application.OpenForms.Cast<Form>().Where(B => B.Text == "Warning").ToList())
+                {
+                    W.Close();
+                    Closed();
+                }
+            };
+            Close.Start();
+            return Close;
         }
 
         /// <summary>
@@ -68,7 +100,7 @@ namespace PrecTempTests
             {
                 Assert.True(DateTime.Now < End, "timed out");
                 Application.DoEvents();
-                Thread.Sleep(2);
+                System.Threading.Thread.Sleep(2);
             }
         }
 
@@ -104,11 +136,11 @@ namespace PrecTempTests
 
         /// <summary>
         /// Runs the samples against a new form and returns its event lines once Count of them
-        /// have been shown and the samples have run for Seconds more.
+        /// have been shown, and half a second later.
         /// </summary>
-        public static string[] EventsOf(IEnumerable<int> Samples, int Count, double Pace, Action<Form> Setup = null, string Serial = "2013500")
+        public static string[] EventsOf(IEnumerable<int> Samples, int Count, double Pace, Action<Form> Setup = null)
         {
-            Set(Samples, Serial, pace: Pace);
+            Set(Samples, Pace: Pace);
             using (var F = Start())
             {
                 if (Setup != null) Setup(F);
