@@ -50,15 +50,16 @@ while True:
     while received and (received[0] != 101 or len(received) >= 3):
         command = received[0]
         if command == 103:
+            # The form waits only 5 ms for this reply: answer before loading the samples.
             settings = read_settings()
+            termios.tcflush(slave, termios.TCIFLUSH)
+            out = b''
+            send((settings['model'] + settings['serial'] + '\0').encode())
             samples = {1: read_counts(settings['samples']),
                        2: read_counts(settings.get('samples2', settings['samples']))}
             channel, index, running = 1, 0, False
-            termios.tcflush(slave, termios.TCIFLUSH)
             log.close()
             log = open(log.name, 'w')
-            out = b''
-            send((settings['model'] + settings['serial'] + '\0').encode())
         elif command == 105:
             send(b'DoubleChanV\0' if 'channel1' in settings else settings['calibration'].encode())
         elif command in (110, 111):
