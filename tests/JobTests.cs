@@ -184,7 +184,7 @@ namespace PrecTempTests
                 Unit.Until(() => F.Lines().Length == 3);
                 F.Get<RadioButton>("UnitskPa").Checked = true;
                 Assert.Equal("kPa", F.Get<Control>("label6").Text);
-                Assert.Equal("kPa", F.Controls.OfType<ZedGraphControl>().Single().GraphPane.YAxis.Title.Text);
+                Assert.Equal("kPa", F.Pane().YAxis.Title.Text);
                 Assert.Equal(20, F.Curve()[30].Y, 4);
                 Unit.Until(() => F.Get<TextBox>("PressurePeak").Text == "20.0");
                 Unit.Until(() => F.Lines().Length == 6);
@@ -202,7 +202,7 @@ namespace PrecTempTests
             Unit.Set(Unit.Hold(0, 1));
             using (var F = Unit.Start())
             {
-                var Pane = F.Controls.OfType<ZedGraphControl>().Single().GraphPane;
+                var Pane = F.Pane();
                 F.Get<NumericUpDown>("GraphScaleTime").Value = 30;
                 Assert.Equal(30, Pane.XAxis.Scale.Max);
                 Assert.Equal(5, Pane.XAxis.Scale.MajorStep);
@@ -230,9 +230,9 @@ namespace PrecTempTests
                 F.Get<RadioButton>("Sample60Hz").Checked = true;
             }
             Unit.Until(() => Unit.Log().Last() == 67);
-            var Log = string.Join(",", Unit.Log());
-            Assert.Contains("100,101,232,154", Log.Replace(",104", ""));
-            Assert.Contains("232,154,101,236,130", Log.Replace(",104", ""));
+            var Log = string.Join(",", Unit.Log()).Replace(",104", "");
+            Assert.Contains("100,101,232,154", Log);
+            Assert.Contains("232,154,101,236,130", Log);
         }
 
         [Fact]

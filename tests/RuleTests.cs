@@ -123,7 +123,7 @@ namespace PrecTempTests
             Unit.Set(Unit.Hold(0, 1));
             using (var F = Unit.Start())
             {
-                var Pane = F.Controls.OfType<ZedGraphControl>().Single().GraphPane;
+                var Pane = F.Pane();
                 foreach (var (Time, Step) in new[] {(4m, 0.5), (5m, 1), (10m, 1), (11m, 5), (59m, 5), (60m, 10)})
                 {
                     F.Get<NumericUpDown>("GraphScaleTime").Value = Time;

@@ -115,9 +115,14 @@ namespace PrecTempTests
             return (T) F.Controls.Find(Name, true)[0];
         }
 
+        public static GraphPane Pane(this Form F)
+        {
+            return F.Controls.OfType<ZedGraphControl>().Single().GraphPane;
+        }
+
         public static IPointList Curve(this Form F)
         {
-            return F.Controls.OfType<ZedGraphControl>().Single().GraphPane.CurveList[0].Points;
+            return F.Pane().CurveList[0].Points;
         }
 
         public static string Events(this Form F)
