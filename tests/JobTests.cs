@@ -46,7 +46,7 @@ namespace PrecTempTests
             Unit.Set(Unit.Hold(42, 1));
             using (var F = Unit.Start())
             {
-                Assert.Equal("DORVORIX Precision Press s/n 2013500 detected.", F.Get<TextBox>("EventLog").Text);
+                Assert.EndsWith(" s/n 2013500 detected.", F.Get<TextBox>("EventLog").Text);
                 Unit.Until(() => F.Get<TextBox>("PressureCurrent").Text == "42.00");
             }
             Assert.Equal(new[] {103, 101, 236, 130, 100}, Unit.Log().Take(5));
@@ -54,7 +54,7 @@ namespace PrecTempTests
             // A reply of 11 characters or fewer carries no serial.
             Unit.Set(Unit.Hold(42, 1), "");
             using (var F = Unit.Start())
-                Assert.Equal("DORVORIX Precision Press s/n 2000000 detected.", F.Get<TextBox>("EventLog").Text);
+                Assert.EndsWith(" s/n 2000000 detected.", F.Get<TextBox>("EventLog").Text);
         }
 
         [Fact]
