@@ -382,10 +382,10 @@ namespace PrecTempNS
                         if (USBModule.IsOpen) USBModule.Close();
                     }
                 }
-                catch {}
+                catch { if (USBModule.IsOpen) USBModule.Close(); }
             }
-            // Reached only when no port answered as the unit. The form still runs, and USBWrite
-            // does nothing because no port is open.
+            // Reached when no port answered as the unit, or its reply could not be read. The form
+            // still runs, and USBWrite does nothing because no port is open.
             MessageBox.Show
             (
                  "Unable to find DORVORIX's Precision Pressure Unit \n" +
@@ -1034,7 +1034,7 @@ namespace PrecTempNS
                 // A new-peak line is written only together with an event line.
                 if (PressureMaxDisplayRequired)
                 {
-                    PressureEventLog.AppendText("New Peak Pressure found = " + PressureMaxLogged.ToString("0.0") + "mmHg");
+                    PressureEventLog.AppendText("New Peak Pressure found = " + PressureMaxLogged.ToString("0.0") + (UnitskPa.Checked ? "kPa" : "mmHg"));
                     PressureEventLog.AppendText("\r\n");
                     PressureMaxDisplayRequired = false;
                 }
@@ -1226,6 +1226,7 @@ namespace PrecTempNS
             PressureMax = PressureMax * UnitK / OldUnitK; // Needed in cases when the Peak value is the one logged, i.e. PressureMax is not zero.
             PressureMaxDisplayRequired = true;
             TL[2].Max = TL[2].Max * UnitK / OldUnitK;
+            POffset = POffset * UnitK / OldUnitK;
         }
 
 

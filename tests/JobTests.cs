@@ -132,13 +132,18 @@ namespace PrecTempTests
         [Fact]
         public void ZeroSensorZeroesReading()
         {
-            Unit.Set(Unit.Hold(50, 1));
+            // A calibrated unit, whose readings follow the unit; 74072 reads 150 mmHg.
+            Unit.Set(new[] {74072}, "2014101", "calibration=400R0R0R1R0\n");
             using (var F = Unit.Start())
             {
-                Unit.Until(() => F.Get<TextBox>("PressureCurrent").Text == "50.00");
+                Unit.Until(() => F.Get<TextBox>("PressureCurrent").Text == "150.00");
                 F.Get<Button>("ZeroP").PerformClick();
                 Unit.Until(() => F.Get<TextBox>("PressureCurrent").Text == "0.00");
                 Assert.Equal(0, F.Curve()[F.Curve().Count - 1].Y);
+                // The offset follows a change of units.
+                F.Get<RadioButton>("UnitskPa").Checked = true;
+                Unit.Pump(0.5);
+                Assert.Equal(0, F.Curve()[F.Curve().Count - 1].Y, 9);
             }
         }
 
@@ -192,7 +197,7 @@ namespace PrecTempTests
                 Assert.Equal("mmHg", F.Get<Control>("label20").Text);
                 Unit.Until(() => F.Lines().Length >= 9);
                 Unit.Pump(0.5);
-                Assert.Equal(new[] {"150.0", "20.0", "150.0"}, F.Lines().Where(L => L.StartsWith("New Peak")).Select(L => L.Substring(26, L.Length - 30)));
+                Assert.Equal(new[] {"150.0mmHg", "20.0kPa", "150.0mmHg"}, F.Lines().Where(L => L.StartsWith("New Peak")).Select(L => L.Substring(26)));
             }
         }
 
