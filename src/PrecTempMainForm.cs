@@ -245,7 +245,7 @@ namespace PrecTempNS
             // Time covered by one reported value: 40 periods of Freq. That is 0.04 s at 50 Hz and
             // about 0.0333 s at 60 Hz. GraphTime and every event timer advance by this amount per
             // sample.
-            SampleTime = (1.0 / (double) Freq) * 40.0;
+            SampleTime = (1.0 / Freq) * 40.0;
         }
 
         private void SetUpMainGraph()
@@ -269,7 +269,7 @@ namespace PrecTempNS
             GraphPane GP = Z.GraphPane;
             // Curve 0 is the only curve. UpdateChannel, ResetGraph_Click and UpdateGraphPoints all
             // index CurveList[0].
-            LineItem Curve = GP.AddCurve("", new PointPairList(), Color.DarkViolet, SymbolType.XCross);
+            GP.AddCurve("", new PointPairList(), Color.DarkViolet, SymbolType.XCross);
 
             // Set the titles and axis labels
 
@@ -794,7 +794,7 @@ namespace PrecTempNS
 
         private double ConvertToPressure()
         {
-            double P = (double) USBData;
+            double P = USBData;
             // Divides the 24-bit raw value by 40.
             P = P / 40;
 
