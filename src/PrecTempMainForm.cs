@@ -74,8 +74,8 @@ namespace PrecTempNS
         private GroupBox groupBox1;
         /// <summary>
         /// Only index 2 is written by sample processing, because Channel is fixed at 2. Display,
-        /// zeroing and unit rescaling read TL[2]; the loops over indices 0 to 7 touch entries that
-        /// otherwise stay unused.
+        /// zeroing and unit rescaling read TL[Channel]; the loops over indices 0 to 7 touch
+        /// entries that otherwise stay unused.
         /// </summary>
         private ChannelLog [] TL = new ChannelLog [10];
 
@@ -1020,7 +1020,7 @@ namespace PrecTempNS
 //=============================================================================
         private void ScreenRefresh_Tick(object sender, EventArgs e)
         {
-            ChannelLog C = TL [2];
+            ChannelLog C = TL [Channel];
             // Two decimals when K3 equals K2, as with the defaults of 0. Otherwise one decimal.
             if (K3 == K2) PressureCurrent.Text = C.Current.ToString("0.00");
                      else PressureCurrent.Text = C.Current.ToString("0.0");
@@ -1195,7 +1195,7 @@ namespace PrecTempNS
         private void ZeroP_Click(object sender, EventArgs e)
         {
             // The raw value before the offset. Subtracting it makes the current reading zero.
-            POffset = TL [2].Raw1;
+            POffset = TL [Channel].Raw1;
         }
 
         private void UnitsmmHg_CheckedChanged(object sender, EventArgs e)
@@ -1225,7 +1225,7 @@ namespace PrecTempNS
             PressureMaxLogged = PressureMaxLogged * UnitK / OldUnitK;
             PressureMax = PressureMax * UnitK / OldUnitK; // Needed in cases when the Peak value is the one logged, i.e. PressureMax is not zero.
             PressureMaxDisplayRequired = true;
-            TL[2].Max = TL[2].Max * UnitK / OldUnitK;
+            TL[Channel].Max = TL[Channel].Max * UnitK / OldUnitK;
             POffset = POffset * UnitK / OldUnitK;
         }
 
