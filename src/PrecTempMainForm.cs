@@ -825,8 +825,8 @@ namespace PrecTempNS
                          P = SN2013002 (P);
                          P = SN2013003 (P);
                          P = SN2013103 (P);
-                         P = SN2013004 (P);
-                         P = SN2013005 (P);
+                         P = SN2013104 (P);
+                         P = SN2013105 (P);
             }
             return P;
         }
@@ -882,7 +882,7 @@ namespace PrecTempNS
             return P;
         }
 
-        private double SN2013005 (double P)
+        private double SN2013105 (double P)
         {
             if (SerialNo == 2013105)
             {
@@ -896,7 +896,7 @@ namespace PrecTempNS
         }
 
 
-        private double SN2013004 (double P)
+        private double SN2013104 (double P)
         {
             if (SerialNo == 2013104)
             {
