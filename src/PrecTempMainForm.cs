@@ -330,7 +330,7 @@ namespace PrecTempNS
                     USBModule.Open();
                     USBWrite(PC_Hello);
                     long T0 = DateTime.Now.Ticks;
-                    while (DateTime.Now.Ticks < T0+(long) (0.005*10000000)) ; // Wait 5ms
+                    while (DateTime.Now.Ticks < T0+(long) (0.005*TimeSpan.TicksPerSecond)) ; // Wait 5ms
                     string FW = USBModule.ReadExisting();
                     if (FW != null && FW.Length > 4 && FW.Substring(0,4) == "MPPU")
                     {
@@ -1271,7 +1271,7 @@ namespace PrecTempNS
                 {
                     // Sends byte 67 before the port closes. Errors are ignored so the form can
                     // close with no unit attached.
-                    USBWrite(new byte [] {67}); // Stop ADC
+                    USBWrite(67); // Stop ADC
                     USBModule.Close();
                 }
                 catch{}
